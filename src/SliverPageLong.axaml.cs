@@ -79,3 +79,24 @@ public class OffsetToOpacityConverterLong : IValueConverter
         throw new NotSupportedException();
     }
 }
+
+public class OffsetToInvertOpacityConverterLong : IValueConverter
+{
+    public static readonly OffsetToInvertOpacityConverterLong Instance = new();
+
+    public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        var offsetY = ((Vector)value).Y;
+
+        // 0px is 0%, 180px is 100%
+        var newOpacity = offsetY / 180;
+
+        // Offset 90 gives 0.5. Past 180 the result passes 1, so it is held at 1.
+        return (newOpacity > 1) ? (object)1 : newOpacity;
+    }
+
+    public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+    {
+        throw new NotSupportedException();
+    }
+}
