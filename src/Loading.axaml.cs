@@ -1,4 +1,3 @@
-using System.CodeDom.Compiler;
 using Avalonia;
 using Avalonia.Collections;
 using Avalonia.Controls;
@@ -7,7 +6,6 @@ using Avalonia.Markup.Xaml;
 using Avalonia.Markup.Xaml.Templates;
 using Avalonia.Media;
 using Avalonia.Styling;
-using System.Diagnostics.CodeAnalysis;
 using System.Reactive;
 using ReactiveUI;
 using Avalonia.Layout;
@@ -21,15 +19,5 @@ namespace LorvaTro.Controls
             this.InitializeComponent();
         }
         void InitializeComponent() => AvaloniaXamlLoader.Load(this);
-
-        [GeneratedCode("Avalonia.Generators.NameGenerator.InitializeComponentCodeGenerator", "11.2.0.0")]
-        [ExcludeFromCodeCoverage]
-        public void InitializeComponent(bool loadXaml = true)
-        {
-            if (loadXaml)
-            {
-                AvaloniaXamlLoader.Load(this);
-            }
-        }
     }
 }
